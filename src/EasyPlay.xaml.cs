@@ -4,6 +4,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media.Animation;
 using Microsoft.Phone.Controls;
+using System.Windows.Navigation;
 using System.Windows.Threading;
 
 namespace CatchMeIfYouCan
@@ -49,7 +50,7 @@ namespace CatchMeIfYouCan
 
         /// <summary>
         /// A tap does not touch the timer, so Ouch stays up until the tick already scheduled for
-        /// the current spot.
+        /// the current spot. The winning tap stops it, so the round ends there.
         /// </summary>
         private void image_Tap(object sender, GestureEventArgs e)
         {
@@ -63,7 +64,10 @@ namespace CatchMeIfYouCan
             noBug();
             Ouch.Visibility = Visibility.Visible;
             if (count == 100)
+            {
                 textBlock1.Text = "YOU WIN!";
+                dt.Stop();
+            }
             
         }
 
@@ -321,6 +325,17 @@ namespace CatchMeIfYouCan
             // thread and the first comes only after count ms, so the handler is attached in time.
             dt.Tick += new EventHandler(dt_Tick);
             dt.Start();
+        }
+
+        /// <summary>
+        /// Back leaves the page for good, so its timer stops with it.
+        /// </summary>
+        protected override void OnNavigatedFrom(NavigationEventArgs e)
+        {
+            if (e.NavigationMode == NavigationMode.Back)
+            {
+                dt.Stop();
+            }
         }
     }
 }

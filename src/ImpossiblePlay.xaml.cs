@@ -83,10 +83,12 @@ namespace CatchMeIfYouCan
             // restarted here, so Ouch stays up for whatever is left of the current interval.
             noBug();
             Ouch.Visibility = Visibility.Visible;
-            // Equality holds only on the 20th catch. A later tap writes the "Caught" text over
-            // this message again.
+            // Equality holds only on the 20th catch, which ends the round: no bug shows again.
             if (count == 10)
+            {
                 textBlock1.Text = "YOU WIN!";
+                dt.Stop();
+            }
         }
 
         /// <summary>
@@ -350,6 +352,17 @@ namespace CatchMeIfYouCan
             dt.Interval = new System.TimeSpan(0, 0, 0, 0, count);
             dt.Tick += new System.EventHandler(dt_Tick);
             dt.Start();
+        }
+
+        /// <summary>
+        /// Back leaves the page for good, so its timer stops with it.
+        /// </summary>
+        protected override void OnNavigatedFrom(System.Windows.Navigation.NavigationEventArgs e)
+        {
+            if (e.NavigationMode == System.Windows.Navigation.NavigationMode.Back)
+            {
+                dt.Stop();
+            }
         }
     }
 

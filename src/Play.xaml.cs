@@ -4,6 +4,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media.Animation;
 using Microsoft.Phone.Controls;
+using System.Windows.Navigation;
 using System.Windows.Threading;
 
 namespace CatchMeIfYouCan
@@ -87,6 +88,8 @@ namespace CatchMeIfYouCan
 
                 // This replaces the count text from above.
                 textBlock1.Text = "YOU WIN!"; 
+                // The round ends here, so no bug shows to be caught again.
+                dt.Stop();
             }
         }//image_Tap
 
@@ -341,5 +344,14 @@ namespace CatchMeIfYouCan
             dt.Tick += new EventHandler(dt_Tick);
             dt.Start();
         }//LayoutRoot_Loaded
+
+        //Back leaves the page for good, so its timer stops with it.
+        protected override void OnNavigatedFrom(NavigationEventArgs e)
+        {
+            if (e.NavigationMode == NavigationMode.Back)
+            {
+                dt.Stop();
+            }
+        }//OnNavigatedFrom
     }//class Play
 }//namespace

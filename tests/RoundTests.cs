@@ -20,7 +20,7 @@ namespace CatchMeIfYouCan.Tests
 
         [Theory]
         [MemberData(nameof(Levels))]
-        public void EachCatchShowsOuchThenAllYouGotThenANewBugAndThe20thWins(string level, Type page, int stay, int step)
+        public void EachCatchShowsOuchThenAllYouGotThenANewBugAndThe20thWinsAndEndsTheRound(string level, Type page, int stay, int step)
         {
             Phone phone = StartRound(level);
             Assert.IsType(page, phone.Page);
@@ -33,6 +33,10 @@ namespace CatchMeIfYouCan.Tests
                 Assert.Empty(Bugs(phone));
                 Assert.True(Shows(phone, "Ouch"));
                 Assert.Equal(catches == 20 ? "YOU WIN!" : "Caught " + catches + " times.", Text(phone, "textBlock1"));
+                if (catches == 20)
+                {
+                    break;
+                }
 
                 // Ouch stays for what is left of the bug's stay, which began when it showed.
                 phone.Wait(stay - (catches - 1) * step - 1);
@@ -47,6 +51,12 @@ namespace CatchMeIfYouCan.Tests
                 Assert.False(Shows(phone, "allYouGot"));
                 Assert.Single(Bugs(phone));
             }
+
+            // The round ends at the win: Ouch and YOU WIN! stay, and no bug shows to be caught again.
+            phone.Wait(10000);
+            Assert.True(Shows(phone, "Ouch"));
+            Assert.Empty(Bugs(phone));
+            Assert.Equal("YOU WIN!", Text(phone, "textBlock1"));
         }
 
         [Theory]

@@ -20,12 +20,16 @@ namespace System.Windows.Threading
             timers.Add(this);
         }
 
-        // A new interval on a running timer counts from now.
+        // A new interval on a running timer counts from now. As on the phone, a negative one throws.
         public TimeSpan Interval
         {
             get { return interval; }
             set
             {
+                if (value < TimeSpan.Zero)
+                {
+                    throw new ArgumentOutOfRangeException(nameof(value));
+                }
                 interval = value;
                 due = now + value;
             }

@@ -25,8 +25,20 @@ namespace System.Windows.Navigation
         }
     }
 
+    public enum NavigationMode
+    {
+        New,
+        Back
+    }
+
     public class NavigationEventArgs : EventArgs
     {
+        internal NavigationEventArgs(NavigationMode navigationMode)
+        {
+            NavigationMode = navigationMode;
+        }
+
+        public NavigationMode NavigationMode { get; }
     }
 
     public class NavigationFailedEventArgs : EventArgs
@@ -47,6 +59,16 @@ namespace Microsoft.Phone.Controls
     public class PhoneApplicationPage : ContentControl
     {
         public NavigationService NavigationService { get; internal set; }
+
+        // Called on the page that the frame leaves.
+        protected virtual void OnNavigatedFrom(NavigationEventArgs e)
+        {
+        }
+
+        internal void RaiseNavigatedFrom(NavigationMode mode)
+        {
+            OnNavigatedFrom(new NavigationEventArgs(mode));
+        }
     }
 
     public class PhoneApplicationFrame : ContentControl
@@ -89,22 +111,24 @@ namespace Microsoft.Phone.Controls
             var page = (PhoneApplicationPage)Activator.CreateInstance(type);
             if (Content is PhoneApplicationPage shown)
             {
+                shown.RaiseNavigatedFrom(NavigationMode.New);
                 backStack.Push(shown);
             }
-            Show(page);
+            Show(page, NavigationMode.New);
             return true;
         }
 
         public void GoBack()
         {
-            Show(backStack.Pop());
+            ((PhoneApplicationPage)Content).RaiseNavigatedFrom(NavigationMode.Back);
+            Show(backStack.Pop(), NavigationMode.Back);
         }
 
-        void Show(PhoneApplicationPage page)
+        void Show(PhoneApplicationPage page, NavigationMode mode)
         {
             page.NavigationService = navigationService;
             Content = page;
-            Navigated?.Invoke(this, new NavigationEventArgs());
+            Navigated?.Invoke(this, new NavigationEventArgs(mode));
             page.RaiseLoaded();
         }
     }
