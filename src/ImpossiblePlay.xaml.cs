@@ -36,9 +36,7 @@ namespace CatchMeIfYouCan
         {
             // Ouch is checked first because image_Tap shows it. The following tick must move on to
             // allYouGot and not straight to a new spot.
-            bool visible = (Ouch.Visibility == Visibility.Visible);
-
-            if (visible)
+            if (Ouch.Visibility == Visibility.Visible)
             {
                 // A fixed 750 ms that does not depend on count, so allYouGot stays up just as long
                 // however fast the creature has become.
@@ -49,9 +47,7 @@ namespace CatchMeIfYouCan
             }
             else
             {
-                visible = (allYouGot.Visibility == Visibility.Visible);
-
-                if (visible)
+                if (allYouGot.Visibility == Visibility.Visible)
                 {
                     // Zero lets the next tick come as soon as the dispatcher allows. nextBug then
                     // sets the interval back to count.
@@ -190,11 +186,9 @@ namespace CatchMeIfYouCan
 
 
             Random rnd = new Random();
-            // The upper bound is exclusive, so column runs from 3 to 44, one value for each image
-            // from image3 to image44.
-            int column = rnd.Next(3, 45);
-
-            switch (column)
+            // The upper bound is exclusive, so the result runs from 3 to 44, one value for each
+            // image from image3 to image44.
+            switch (rnd.Next(3, 45))
             {
                 case 1:
                 case 2:
