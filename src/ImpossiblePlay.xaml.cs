@@ -40,7 +40,7 @@ namespace CatchMeIfYouCan
             {
                 // A fixed 750 ms that does not depend on count, so allYouGot stays up just as long
                 // however fast the creature has become.
-                dt.Interval = new System.TimeSpan(0, 0, 0, 0, 750);
+                dt.Interval = new TimeSpan(0, 0, 0, 0, 750);
                 Ouch.Visibility = Visibility.Collapsed;
                 allYouGot.Visibility = Visibility.Visible;
                 return;
@@ -51,7 +51,7 @@ namespace CatchMeIfYouCan
                 {
                     // Zero lets the next tick come as soon as the dispatcher allows. nextBug then
                     // sets the interval back to count.
-                    dt.Interval = new System.TimeSpan(0, 0, 0, 0, 0);
+                    dt.Interval = new TimeSpan(0, 0, 0, 0, 0);
                     allYouGot.Visibility = Visibility.Collapsed;
                     return;
                 }
@@ -326,7 +326,7 @@ namespace CatchMeIfYouCan
             // Stop and Start make the new interval count from this moment. That way each position
             // lasts the full count, and not just what was left of an earlier interval.
             dt.Stop();
-            dt.Interval = new System.TimeSpan(0, 0, 0, 0, count);
+            dt.Interval = new TimeSpan(0, 0, 0, 0, count);
             dt.Start();
         }
 
@@ -343,8 +343,8 @@ namespace CatchMeIfYouCan
             // missed.
             nextBug();
 
-            dt.Interval = new System.TimeSpan(0, 0, 0, 0, count);
-            dt.Tick += new System.EventHandler(dt_Tick);
+            dt.Interval = new TimeSpan(0, 0, 0, 0, count);
+            dt.Tick += new EventHandler(dt_Tick);
             dt.Start();
         }
 
