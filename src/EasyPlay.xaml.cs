@@ -168,10 +168,10 @@ namespace CatchMeIfYouCan
             image43.Visibility = Visibility.Collapsed;
             image44.Visibility = Visibility.Collapsed;
 
-            Random nextPicture = new Random();
+            Random random = new Random();
             // The upper bound is exclusive, so the result runs from 3 to 44, one value per image
             // control.
-            switch (nextPicture.Next(3, 45)) { 
+            switch (random.Next(3, 45)) { 
                 case 1:
                 case 2:
                 case 3:
